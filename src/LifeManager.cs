@@ -170,7 +170,7 @@ namespace garlavio.lifes
 					//Incrementando o número de vidas
 					int times = (int)((float)(TimeUtil.NowMilliseconds - StartRecoverLifeTime)/ (float)this.MyParams.TimeToRecover);
 					this.StartRecoverLifeTime += this.MyParams.TimeToRecover*times;
-					RecoverLifes();
+					this.Lifes = Lifes + this.MyParams.LifePerRecover * times;
 				}
 
 			}
