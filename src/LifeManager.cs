@@ -168,7 +168,7 @@ namespace garlavio.lifes
 				if ((TimeUtil.NowMilliseconds - StartRecoverLifeTime) >= this.MyParams.TimeToRecover)
 				{
 					//Incrementando o número de vidas
-					int times = (int)((float)(TimeUtil.NowMilliseconds - StartRecoverLifeTime)/ (float)this.MyParams.TimeToRecover);
+					int times = (int)((float)(TimeUtil.NowMilliseconds - StartRecoverLifeTime)/ this.MyParams.TimeToRecover);
 					this.StartRecoverLifeTime += this.MyParams.TimeToRecover*times;
 					this.Lifes = Lifes + this.MyParams.LifePerRecover * times;
 				}
